@@ -519,7 +519,8 @@ public sealed class MainForm : System.Windows.Forms.Form
         resources.GetString("tscFontSizeRTE.Items3"),
         resources.GetString("tscFontSizeRTE.Items4"),
         resources.GetString("tscFontSizeRTE.Items5"),
-        resources.GetString("tscFontSizeRTE.Items6")});
+        resources.GetString("tscFontSizeRTE.Items6"),
+        resources.GetString("tscFontSizeRTE.Items7")});
         this.exportComboBox.Name = "tscFontSizeRTE";
         resources.ApplyResources(this.exportComboBox, "tscFontSizeRTE");
         this.exportComboBox.Sorted = true;

@@ -10,6 +10,7 @@ using AForge;
 using AForge.Imaging;
 using AForge.Imaging.Filters;
 using System.IO;
+using VistaTaskDialog;
 
 namespace ImageEditor
 {
