@@ -1,0 +1,58 @@
+using System.Drawing;
+using System.Globalization;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+public class StartTests
+{
+    [Fact]
+    public void BothWindowsHaveTheirResources()
+    {
+        using (ImageEditor.Form1 image = new ImageEditor.Form1())
+        using (MainForm text = new MainForm())
+        {
+            Assert.Equal("&File", Ui.Field<ToolStripMenuItem>(image, "fileToolStripMenuItem").Text);
+            Assert.Equal(DockStyle.Fill, Ui.Field<Control>(image, "pictureBoxEx2").Dock);
+            ToolStripComboBox sizes = Ui.Field<ToolStripComboBox>(text, "fontSizeComboBox");
+            Assert.Equal(29, sizes.Items.Count);
+            Assert.All(sizes.Items.Cast<string>(), item => int.Parse(item));
+            string[] exports = Ui.Field<ToolStripComboBox>(text, "exportComboBox").Items.Cast<string>().ToArray();
+            foreach (string keyword in new[] { "PDF", "RTF", "Microsoft Word", "Microsoft Excel", "TXT", "HTML", "XML", "To Print" })
+                Assert.Single(exports, item => item.Contains(keyword));
+        }
+    }
+
+    [Fact]
+    public void ClosingWithUnsavedWorkAsksAndNoKeepsTheWindow()
+    {
+        using (MainForm text = new MainForm())
+        using (ImageEditor.Form1 image = new ImageEditor.Form1())
+        {
+            text.Show();
+            text.editorTextBox.Text = "draft";
+            Ui.AnswerButton("Continue Work");
+            text.Close();
+            Assert.False(text.IsDisposed);
+
+            image.Show();
+            image.bmp = new Bitmap(4, 4);
+            Ui.AnswerButton("No");
+            image.Close();
+            Assert.False(image.IsDisposed);
+            Assert.Equal(0, Ui.Pending);
+        }
+    }
+
+    [Fact]
+    public void ApplyCultureReappliesTheTexts()
+    {
+        using (ImageEditor.Form1 image = new ImageEditor.Form1())
+        {
+            ToolStripMenuItem file = Ui.Field<ToolStripMenuItem>(image, "fileToolStripMenuItem");
+            file.Text = "changed";
+            Ui.Field<Troschuetz.UICultureChanger>(image, "uiCultureChanger1").ApplyCulture(new CultureInfo("en"));
+            Assert.Equal("&File", file.Text);
+        }
+    }
+}
