@@ -226,7 +226,10 @@ namespace ImageEditor
             else
                 AddFrameToList(bmp, 0);
 
-            // The page counter reads as "current in total". A three-page file starts at "1 in 3".
+            // The first page is shown, and the page counter reads as "current in total". A
+            // three-page file starts at "1 in 3".
+            curcounter = 0;
+            pictureBoxEx2.Image = (Image)listBox1.Items[0];
             toolStripTextBox1.Text = "1 in " + listBox1.Items.Count;
 		}
         
@@ -243,10 +246,8 @@ namespace ImageEditor
                 
                      if (bmp != null)
                      bmp.Save(aSaveFileDialog.FileName, ImageFormat.Tiff);
+                     saved = true;
                   }
-                 // The flag is set whether or not the dialog was cancelled. After that, closing
-                 // the form skips the unsaved-changes prompt.
-                 saved = true;
            
         }
 
@@ -549,12 +550,8 @@ namespace ImageEditor
 
                 if (bmp != null)
                     bmp.Save(aSaveFileDialog.FileName, ImageFormat.Tiff);
+                saved = true;
             }
-
-
-            // The flag is set whether or not the dialog was cancelled. After that, closing the
-            // form skips the unsaved-changes prompt.
-            saved = true;
         }
 
         private void printToolStripButton_Click(object sender, System.EventArgs e)
@@ -568,9 +565,8 @@ namespace ImageEditor
             {
                 filelocation = aOpenFileDialog.FileName;
             }
+            else return;
 
-            // A cancelled dialog leaves filelocation unchanged, so the previously opened or
-            // printed file is printed instead. The value is null only if no file was ever chosen.
             if (filelocation != null)
             { 
             System.Diagnostics.Process processObj = new System.Diagnostics.Process();
@@ -919,7 +915,7 @@ namespace ImageEditor
                 }
             }
             else
-                AddFrameToList(bmp, 0);
+                AddFrameToList(bmp, -1);
 
             toolStripTextBox1.Text = "1 in " + listBox1.Items.Count;
         }
@@ -966,10 +962,8 @@ namespace ImageEditor
             {
                 filelocation = aOpenFileDialog.FileName;
             }
+            else return;
 
-
-            // A cancelled dialog leaves filelocation unchanged, so the previous file is printed.
-            // The value is null only before any file was chosen.
             if (filelocation != null)
             {
                 System.Diagnostics.Process processObj = new System.Diagnostics.Process();
@@ -1042,10 +1036,9 @@ namespace ImageEditor
 
         private void toolStripMenuItem1_Click_1(object sender, EventArgs e)
         {
-            // Show returns at once, so the settings read below hold the value saved before the
-            // user chooses anything in this dialog.
+            // ShowDialog waits for the choice, so the settings read below hold the new value.
             ChooseUILang c = new ChooseUILang();
-            c.Show();
+            c.ShowDialog();
 
             string mylang = "";
             if (File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Cyclop\\settings.conf"))
