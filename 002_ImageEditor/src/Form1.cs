@@ -182,7 +182,7 @@ namespace ImageEditor
 
                 // The single-page copy is written as a JPEG into the temp folder under the source
                 // file's base name. For example, "C:\scans\page.tif" becomes "<temp>\page.jpg".
-                newName = tempdir + "\\" + newName + ".jpg";
+                newName = Path.Combine(tempdir, newName + ".jpg");
 
                 // An existing temp file with the same base name is reused and not rewritten. Two
                 // different sources that share a name will therefore show whichever file was
@@ -883,7 +883,7 @@ namespace ImageEditor
 
                 string tempdir = Path.GetTempPath();
 
-                newName = tempdir + "\\" + newName + ".jpg";
+                newName = Path.Combine(tempdir, newName + ".jpg");
 
                 // This save is unconditional, so it overwrites any earlier temp JPEG of the same
                 // name.
