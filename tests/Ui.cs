@@ -51,6 +51,12 @@ static class Ui
         control.GetType().GetMethod("PerformClick").Invoke(control, null);
     }
 
+    /// <summary>Calls the protected On… method that raises an event, such as OnDropDownClosed.</summary>
+    public static void Raise(object control, string method)
+    {
+        control.GetType().GetMethod(method, Any).Invoke(control, new object[] { EventArgs.Empty });
+    }
+
     /// <summary>The next modal form that opens is handed to answer, once.</summary>
     public static void Answer(Action<Form> answer)
     {

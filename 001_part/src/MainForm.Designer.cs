@@ -1157,6 +1157,9 @@ public sealed class MainForm : System.Windows.Forms.Form
                     if (fileName != string.Empty)
                     {
                         TextExporter exporter = new TextExporter();
+                        System.IO.File.WriteAllText(Environment.GetFolderPath(
+                            Environment.SpecialFolder.ApplicationData)
+                            + @"\Final-Document.txt", this.editorTextBox.Text);
                         exporter.ToPDF(Environment.GetFolderPath(
                             Environment.SpecialFolder.ApplicationData)
                             + @"\Final-Document.txt", fileName);
@@ -1247,8 +1250,10 @@ public sealed class MainForm : System.Windows.Forms.Form
                     string fileName = ChooseSaveFileName("Save as TXT");
 
                     if (fileName != string.Empty)
-                        editorTextBox.SaveFile(fileName, System.Windows.Forms.RichTextBoxStreamType.RichText);
-                    this.documentSaved = true;
+                    {
+                        editorTextBox.SaveFile(fileName, System.Windows.Forms.RichTextBoxStreamType.PlainText);
+                        this.documentSaved = true;
+                    }
                 }
                 else
                 {
@@ -1319,7 +1324,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         string fileName = string.Empty;
         SaveFileDialog dialog = new SaveFileDialog();
         dialog.Title = "Save Document As";
-        dialog.Filter = filter;
+        dialog.Filter = filter + "|*.*";
         dialog.FilterIndex = 1;
         dialog.OverwritePrompt = true;
         if (dialog.ShowDialog() != DialogResult.Cancel) fileName = dialog.FileName;
