@@ -52,9 +52,9 @@ static class Ui
     }
 
     /// <summary>Calls the protected On… method that raises an event, such as OnDropDownClosed.</summary>
-    public static void Raise(object control, string method)
+    public static void Raise(object control, string method, EventArgs e = null)
     {
-        control.GetType().GetMethod(method, Any).Invoke(control, new object[] { EventArgs.Empty });
+        control.GetType().GetMethod(method, Any).Invoke(control, new object[] { e ?? EventArgs.Empty });
     }
 
     /// <summary>The next modal form that opens is handed to answer, once.</summary>

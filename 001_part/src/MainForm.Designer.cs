@@ -874,7 +874,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                 {
                     string colorText = string.Empty;
 
-                    if (!dialog.Color.ToString().Contains("Color ["))
+                    if (!dialog.Color.ToString().Contains("="))
                     {
                         char[] openBracket = {'['};
                         char[] closeBracket = {']'};
@@ -884,8 +884,8 @@ public sealed class MainForm : System.Windows.Forms.Form
                     }
                     else
                     {
-                        char[] separators = {'=', '.', ' '};
-                        string[] parts = dialog.Color.ToString().Split(separators);
+                        char[] separators = {'=', '.', ' ', ',', ']'};
+                        string[] parts = dialog.Color.ToString().Split(separators, StringSplitOptions.RemoveEmptyEntries);
                         colorText = "R=" + parts[4] + "-" + parts[6] + "-" + parts[8];
                         colorText = colorText.Replace("Color", "");
                         colorText = colorText.Replace("color", "");
