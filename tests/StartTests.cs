@@ -24,6 +24,31 @@ public class StartTests
     }
 
     [Fact]
+    public void TheProgramOpensBothWindowsAndEndsWhenBothAreGone()
+    {
+        Timer timer = new Timer();
+        string[] seen = null;
+        bool runningAfterExit = false;
+        timer.Tick += delegate
+        {
+            Form[] windows = Application.OpenForms.Cast<Form>().ToArray();
+            if (seen == null)
+            {
+                seen = windows.Select(w => w.GetType().Name).OrderBy(n => n).ToArray();
+                Ui.Click(windows.OfType<ImageEditor.Form1>().Single(), "exitToolStripMenuItem");
+                return;
+            }
+            timer.Dispose();
+            runningAfterExit = true;
+            windows.OfType<MainForm>().Single().Close();
+        };
+        timer.Start();
+        typeof(MainForm).Assembly.EntryPoint.Invoke(null, null);
+        Assert.Equal(new[] { "Form1", "MainForm" }, seen);
+        Assert.True(runningAfterExit);
+    }
+
+    [Fact]
     public void ClosingWithUnsavedWorkAsksAndNoKeepsTheWindow()
     {
         using (MainForm text = new MainForm())
