@@ -40,7 +40,8 @@ public class StartTests
             }
             timer.Dispose();
             runningAfterExit = true;
-            windows.OfType<MainForm>().Single().Close();
+            // MainForm's load pastes the clipboard, so its "close the editor" answer, Dispose, ends it here.
+            windows.OfType<MainForm>().Single().Dispose();
         };
         timer.Start();
         typeof(MainForm).Assembly.EntryPoint.Invoke(null, null);
