@@ -39,11 +39,6 @@ static class Ui
         throw new MissingFieldException(owner.GetType().Name, name);
     }
 
-    public static void Set(object owner, string name, object value)
-    {
-        owner.GetType().GetField(name, Any).SetValue(owner, value);
-    }
-
     /// <summary>PerformClick on the button or tool-strip item in the named field.</summary>
     public static void Click(object owner, string name)
     {
