@@ -97,6 +97,16 @@ public class ImageEditorTests : IDisposable
         Ui.Click(form, "saveToolStripButton");
         Assert.True(Ui.Field<bool>(form, "saved"));
         Assert.Equal(1, Pages(path));
+
+        // Save and the filters work on the page shown.
+        Open(Tiff(Color.Red, Color.Lime, Color.Blue));
+        Ui.Click(form, "toolStripButton2");
+        path = Path.Combine(folder, "page 2.tif");
+        Ui.AnswerFile(path);
+        Ui.Click(form, "saveFileToolStripMenuItem");
+        using (Bitmap saved = new Bitmap(path)) Assert.Equal(Color.Lime.ToArgb(), saved.GetPixel(1, 1).ToArgb());
+        Ui.Click(form, "grayscaleToolStripMenuItem");
+        Assert.Equal(182, Shown.G);
     }
 
     [Fact]
@@ -119,11 +129,26 @@ public class ImageEditorTests : IDisposable
         Ui.Click(form, "deletePictureToolStripMenuItem");
         Assert.Equal(2, Pages(path));
         using (Bitmap first = new Bitmap(path)) Assert.Equal(Color.Lime.ToArgb(), first.GetPixel(1, 1).ToArgb());
+        Assert.Equal("1 in 2", Counter);
+        Assert.Equal(Color.Lime.ToArgb(), Shown.ToArgb());
+
+        // At the last page, the page before is shown.
+        Open(Tiff(Color.Red, Color.Lime, Color.Blue));
+        Ui.Click(form, "toolStripButton2");
+        Ui.Click(form, "toolStripButton2");
+        path = Path.Combine(folder, "deleted last.tif");
+        Ui.AnswerFile(path);
+        Ui.Click(form, "deletePictureToolStripMenuItem");
+        Assert.Equal(2, Pages(path));
+        Assert.Equal("2 in 2", Counter);
+        Assert.Equal(Color.Lime.ToArgb(), Shown.ToArgb());
 
         path = Path.Combine(folder, "deleted again.tif");
         Ui.AnswerFile(path);
         Ui.Click(form, "DelPicStripButton5");
         Assert.Equal(1, Pages(path));
+        Assert.Equal("1 in 1", Counter);
+        Assert.Equal(Color.Red.ToArgb(), form.bmp.GetPixel(1, 1).ToArgb());
     }
 
     [Fact]

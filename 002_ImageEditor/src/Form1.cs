@@ -226,10 +226,11 @@ namespace ImageEditor
             else
                 AddFrameToList(bmp, 0);
 
-            // The first page is shown, and the page counter reads as "current in total". A
-            // three-page file starts at "1 in 3".
+            // The first page is shown and becomes bmp, and the page counter reads as "current in
+            // total". A three-page file starts at "1 in 3".
             curcounter = 0;
             pictureBoxEx2.Image = (Image)listBox1.Items[0];
+            bmp = (Bitmap)listBox1.Items[0];
             toolStripTextBox1.Text = "1 in " + listBox1.Items.Count;
 		}
         
@@ -604,7 +605,7 @@ namespace ImageEditor
                 if (--curcounter >= 0)
                 {
                     pictureBoxEx2.Image = (Image)listBox1.Items[curcounter];
-                    
+                    bmp = (Bitmap)listBox1.Items[curcounter];
                     toolStripTextBox1.Text = (curcounter+1) + " in " + listBox1.Items.Count;
                 }
             }
@@ -621,7 +622,7 @@ namespace ImageEditor
                 {
 
                     pictureBoxEx2.Image = (Image)listBox1.Items[curcounter];
-                   
+                    bmp = (Bitmap)listBox1.Items[curcounter];
                   
                     toolStripTextBox1.Text = (curcounter+1) + " in " + listBox1.Items.Count;
                 }
@@ -712,6 +713,14 @@ namespace ImageEditor
                 // still leaves the page removed from the in-memory list, with nothing written to
                 // disk.
                 listBox1.Items.RemoveAt(curcounter);
+                // The page now at curcounter is shown, one back when the last page went.
+                if (curcounter > 0 && curcounter == listBox1.Items.Count) curcounter--;
+                if (listBox1.Items.Count > 0)
+                {
+                    pictureBoxEx2.Image = (Image)listBox1.Items[curcounter];
+                    bmp = (Bitmap)listBox1.Items[curcounter];
+                    toolStripTextBox1.Text = (curcounter+1) + " in " + listBox1.Items.Count;
+                }
 
                 SaveFileDialog aSaveFileDialog = new SaveFileDialog();
                 aSaveFileDialog.Title = "You must save the new MultiFrame File";
@@ -840,6 +849,14 @@ namespace ImageEditor
                 // The page at curcounter is removed before the dialog opens. Cancelling the dialog
                 // still leaves the page removed from the in-memory list.
                 listBox1.Items.RemoveAt(curcounter);
+                // The page now at curcounter is shown, one back when the last page went.
+                if (curcounter > 0 && curcounter == listBox1.Items.Count) curcounter--;
+                if (listBox1.Items.Count > 0)
+                {
+                    pictureBoxEx2.Image = (Image)listBox1.Items[curcounter];
+                    bmp = (Bitmap)listBox1.Items[curcounter];
+                    toolStripTextBox1.Text = (curcounter+1) + " in " + listBox1.Items.Count;
+                }
 
                 SaveFileDialog aSaveFileDialog = new SaveFileDialog();
                 aSaveFileDialog.Title = "You must save the new MultiFrame File";
