@@ -59,7 +59,7 @@ public class TextEditorTests : IDisposable
     public void LoadDraftAppendsTheChosenDraftInRteModeOnly()
     {
         string draft = Path.GetTempFileName();
-        File.WriteAllText(draft, "Saved draft");
+        File.WriteAllLines(draft, new[] { "Draft one", "Draft two" });
         Ui.Answer(recovery => { });
         Ui.Click(form, "loadDraftButton");
         Assert.Equal(1, Ui.Pending);
@@ -72,7 +72,7 @@ public class TextEditorTests : IDisposable
             Ui.Buttons(recovery).Single(b => b.Text == "OK").PerformClick();
         });
         Ui.Click(form, "loadDraftButton");
-        Assert.Equal("Start. Saved draft", form.editorTextBox.Text);
+        Assert.Equal("Start. Draft one\nDraft two\n", form.editorTextBox.Text);
         Assert.False(File.Exists(appData + "/Final-Document.txt"));
         File.Delete(draft);
     }

@@ -941,7 +941,7 @@ public sealed class MainForm : System.Windows.Forms.Form
 
                 while ((line = reader.ReadLine()) != null)
                 {
-                    editorTextBox.AppendText(line);
+                    editorTextBox.AppendText(line + Environment.NewLine);
                 }
                 reader.Close();
                 System.IO.File.Delete(Environment.GetFolderPath
