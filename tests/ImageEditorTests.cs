@@ -247,12 +247,15 @@ public class ImageEditorTests : IDisposable
     public void AboutOpens()
     {
         Type shown = null;
+        string text = null;
         Ui.Answer(about =>
         {
             shown = about.GetType();
+            text = about.Controls.OfType<Label>().Single().Text;
             Ui.Buttons(about).Single().PerformClick();
         });
         Ui.Click(form, "aboutToolStripMenuItem");
         Assert.Equal(typeof(ImageEditor.About), shown);
+        Assert.EndsWith("Version " + typeof(ImageEditor.About).Assembly.GetName().Version.ToString(3), text);
     }
 }
