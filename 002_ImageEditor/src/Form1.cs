@@ -226,12 +226,9 @@ namespace ImageEditor
             else
                 AddFrameToList(bmp, 0);
 
-            // The first page is shown and becomes bmp, and the page counter reads as "current in
-            // total". A three-page file starts at "1 in 3".
+            // The first page is shown and becomes bmp. A three-page file starts at "1 in 3".
             curcounter = 0;
-            pictureBoxEx2.Image = (Image)listBox1.Items[0];
-            bmp = (Bitmap)listBox1.Items[0];
-            toolStripTextBox1.Text = "1 in " + listBox1.Items.Count;
+            ShowPage();
 		}
         
 
@@ -604,9 +601,7 @@ namespace ImageEditor
             {
                 if (--curcounter >= 0)
                 {
-                    pictureBoxEx2.Image = (Image)listBox1.Items[curcounter];
-                    bmp = (Bitmap)listBox1.Items[curcounter];
-                    toolStripTextBox1.Text = (curcounter+1) + " in " + listBox1.Items.Count;
+                    ShowPage();
                 }
             }
             
@@ -621,10 +616,7 @@ namespace ImageEditor
                 if (++curcounter <  listBox1.Items.Count)
                 {
 
-                    pictureBoxEx2.Image = (Image)listBox1.Items[curcounter];
-                    bmp = (Bitmap)listBox1.Items[curcounter];
-                  
-                    toolStripTextBox1.Text = (curcounter+1) + " in " + listBox1.Items.Count;
+                    ShowPage();
                 }
             }
         }
@@ -715,12 +707,7 @@ namespace ImageEditor
                 listBox1.Items.RemoveAt(curcounter);
                 // The page now at curcounter is shown, one back when the last page went.
                 if (curcounter > 0 && curcounter == listBox1.Items.Count) curcounter--;
-                if (listBox1.Items.Count > 0)
-                {
-                    pictureBoxEx2.Image = (Image)listBox1.Items[curcounter];
-                    bmp = (Bitmap)listBox1.Items[curcounter];
-                    toolStripTextBox1.Text = (curcounter+1) + " in " + listBox1.Items.Count;
-                }
+                if (listBox1.Items.Count > 0) ShowPage();
 
                 SaveFileDialog aSaveFileDialog = new SaveFileDialog();
                 aSaveFileDialog.Title = "You must save the new MultiFrame File";
@@ -840,6 +827,16 @@ namespace ImageEditor
                 listBox1.Items.Insert(pos, i);
         }
 
+        /// <summary>
+        /// Shows the page at curcounter, makes it bmp, and writes the counter as "current in total".
+        /// </summary>
+        private void ShowPage()
+        {
+            pictureBoxEx2.Image = (Image)listBox1.Items[curcounter];
+            bmp = (Bitmap)listBox1.Items[curcounter];
+            toolStripTextBox1.Text = (curcounter+1) + " in " + listBox1.Items.Count;
+        }
+
         private void DelPicStripButton5_Click(object sender, System.EventArgs e)
         {
             if (listBox1.Items.Count > 0)
@@ -851,12 +848,7 @@ namespace ImageEditor
                 listBox1.Items.RemoveAt(curcounter);
                 // The page now at curcounter is shown, one back when the last page went.
                 if (curcounter > 0 && curcounter == listBox1.Items.Count) curcounter--;
-                if (listBox1.Items.Count > 0)
-                {
-                    pictureBoxEx2.Image = (Image)listBox1.Items[curcounter];
-                    bmp = (Bitmap)listBox1.Items[curcounter];
-                    toolStripTextBox1.Text = (curcounter+1) + " in " + listBox1.Items.Count;
-                }
+                if (listBox1.Items.Count > 0) ShowPage();
 
                 SaveFileDialog aSaveFileDialog = new SaveFileDialog();
                 aSaveFileDialog.Title = "You must save the new MultiFrame File";
