@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Text;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
@@ -123,6 +125,12 @@ public class FormattingTests : IDisposable
     [Fact]
     public void FontListsAndZoomSetTheEditor()
     {
+        ToolStripComboBox families = Ui.Field<ToolStripComboBox>(form, "fontFamilyComboBox");
+        Ui.Raise(families, "OnMouseEnter");
+        Ui.Raise(families, "OnMouseEnter");
+        using (InstalledFontCollection installed = new InstalledFontCollection())
+            Assert.Equal(installed.Families.Select(f => f.Name).Distinct(), families.Items.Cast<string>());
+        families.Items.Clear();
         ChooseFont();
         Ui.Raise(Ui.Field<ToolStripComboBox>(form, "fontFamilyComboBox"), "OnDropDownClosed");
         Assert.Equal(family, editor.Font.Name);

@@ -95,7 +95,7 @@ public class TextEditorTests : IDisposable
             using (MainForm next = new MainForm())
             {
                 next.Show();
-                Assert.Equal("en", Thread.CurrentThread.CurrentUICulture.Name);
+                Assert.Equal("es", Thread.CurrentThread.CurrentUICulture.Name);
             }
         }
         finally

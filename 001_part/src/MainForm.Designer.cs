@@ -605,10 +605,11 @@ public sealed class MainForm : System.Windows.Forms.Form
 
     private void FontFamilyMouseEnter(object sender, System.EventArgs e)
     {
-        System.Drawing.Text.FontCollection fonts = new System.Drawing.Text.InstalledFontCollection();
+        using (System.Drawing.Text.FontCollection fonts = new System.Drawing.Text.InstalledFontCollection())
         for (int i = 0; (i < fonts.Families.Length); i++)
         {
-            this.fontFamilyComboBox.Items.Add(fonts.Families[i].Name);
+            if (!this.fontFamilyComboBox.Items.Contains(fonts.Families[i].Name))
+                this.fontFamilyComboBox.Items.Add(fonts.Families[i].Name);
         }
     }
     private void BoldClick(object sender, System.EventArgs e)
@@ -835,7 +836,7 @@ public sealed class MainForm : System.Windows.Forms.Form
 
             bitmap = (System.Drawing.Bitmap)System.Drawing.Image.FromFile(fileName);
 
-            Clipboard.SetDataObject(bitmap, false);
+            Clipboard.SetDataObject(bitmap, true);
 
             System.Windows.Forms.IDataObject clipboardData = Clipboard.GetDataObject();
 
@@ -845,6 +846,7 @@ public sealed class MainForm : System.Windows.Forms.Form
 
             if (hasBitmap)
                 editorTextBox.Paste(DataFormats.GetFormat(DataFormats.Bitmap));
+            bitmap.Dispose();
         }
         else if (rteRadioButton.Checked)
         {
@@ -1023,11 +1025,11 @@ public sealed class MainForm : System.Windows.Forms.Form
                 }
                 if (language.Equals("Spanish"))
                 {
-                    this.cultureChanger.ApplyCulture(new System.Globalization.CultureInfo("en"));
+                    this.cultureChanger.ApplyCulture(new System.Globalization.CultureInfo("es"));
                 }
                 if (language.Equals("Portuguese"))
                 {
-                    this.cultureChanger.ApplyCulture(new System.Globalization.CultureInfo("en"));
+                    this.cultureChanger.ApplyCulture(new System.Globalization.CultureInfo("pt"));
                 }
             }
         }
