@@ -11,7 +11,8 @@ static class Program
         int open = windows.Length;
         foreach (Form window in windows)
         {
-            // File > Exit and the editor's "close?" answer call Dispose, so the last window gone ends the program.
+            // File > Exit closes (and so disposes) the image editor and the editor's "close?" answer calls Dispose,
+            // so the last window gone ends the program.
             window.Disposed += delegate { if (--open == 0) Application.ExitThread(); };
             window.Show();
         }

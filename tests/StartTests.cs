@@ -66,6 +66,9 @@ public class StartTests
             Ui.AnswerButton("No");
             image.Close();
             Assert.False(image.IsDisposed);
+            Ui.AnswerButton("No");
+            Ui.Click(image, "exitToolStripMenuItem");
+            Assert.False(image.IsDisposed);
             Assert.Equal(0, Ui.Pending);
         }
     }

@@ -584,7 +584,7 @@ namespace ImageEditor
 
         private void exitToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            Dispose();
+            Close();
         }
 
         private void insertFileToolStripMenuItem_Click(object sender, System.EventArgs e)
