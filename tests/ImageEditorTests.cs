@@ -81,6 +81,13 @@ public class ImageEditorTests : IDisposable
         Open(Tiff(Color.White));
         Assert.Equal("1 in 1", Counter);
         Assert.Equal(PixelFormat.Format24bppRgb, form.bmp.PixelFormat);
+
+        // A file opened again after a change shows as it is now, not its earlier JPEG copy.
+        string path = Tiff(Color.Red);
+        Open(path);
+        File.Copy(Tiff(Color.Blue), path, true);
+        Open(path);
+        Assert.True(Shown.B > 240 && Shown.R < 16, "the changed file is shown");
         Assert.Equal(0, Ui.Pending);
     }
 

@@ -184,21 +184,20 @@ namespace ImageEditor
                 // file's base name. For example, "C:\scans\page.tif" becomes "<temp>\page.jpg".
                 newName = Path.Combine(tempdir, newName + ".jpg");
 
-                // An existing temp file with the same base name is reused and not rewritten. Two
-                // different sources that share a name will therefore show whichever file was
-                // written first.
-                if (!File.Exists(newName)) bmp.Save(newName, ImageFormat.Jpeg);
+                // The temp file is rewritten on every open, so a source that shares the base name
+                // of an earlier one shows its own pages.
+                bmp.Save(newName, ImageFormat.Jpeg);
 
 
                 pictureBoxEx2.Image = null;
-                // Image.FromFile keeps the JPEG open for as long as the image lives, so the temp
-                // file stays locked while it is displayed.
-                pictureBoxEx2.Image = Image.FromFile(newName);
+                // The JPEG is read into memory, so the temp file is not kept locked and the next
+                // open or merge of the same name can rewrite it.
+                pictureBoxEx2.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(newName)));
 
                 bmp = null;
                 // From here on, bmp is the decoded JPEG rather than the TIFF. Later filters and
                 // saves work on this re-encoded copy.
-                bmp = new Bitmap(newName);
+                bmp = new Bitmap(new MemoryStream(File.ReadAllBytes(newName)));
             }
 
             if (listBox1.Items.Count > 0) listBox1.Items.Clear();
@@ -315,7 +314,6 @@ namespace ImageEditor
             }
             catch (Exception)
             {
-
             }
             
         }
@@ -359,7 +357,6 @@ namespace ImageEditor
             }
             catch (Exception)
             {
-
             }
             
         }
@@ -499,21 +496,26 @@ namespace ImageEditor
 
             bmp = new Bitmap(filelocation);
 
-            newName = Path.GetFileNameWithoutExtension(filelocation);
+            // As in the menu open, only a single-page file goes the JPEG route, which holds one
+            // frame; a multi-page file is left as loaded.
+            if (bmp.GetFrameCount(FrameDimension.Page) == 1)
+            {
+                newName = Path.GetFileNameWithoutExtension(filelocation);
 
 
-            // No directory is prefixed here, so the JPEG goes to the process's current working
-            // directory and not to the temp folder as in the menu open.
-            newName += ".jpg";
+                // The JPEG goes to the temp folder, as in the menu open, and is rewritten on
+                // every open.
+                newName = Path.Combine(Path.GetTempPath(), newName + ".jpg");
 
-            if (!File.Exists(newName))bmp.Save(newName, ImageFormat.Jpeg);
+                bmp.Save(newName, ImageFormat.Jpeg);
 
 
-            pictureBoxEx2.Image = null;
-            pictureBoxEx2.Image = Image.FromFile(newName);
+                pictureBoxEx2.Image = null;
+                pictureBoxEx2.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(newName)));
 
-            bmp = null;
-            bmp = new Bitmap(newName);
+                bmp = null;
+                bmp = new Bitmap(new MemoryStream(File.ReadAllBytes(newName)));
+            }
 
             if (listBox1.Items.Count > 0) listBox1.Items.Clear();
 
@@ -533,7 +535,8 @@ namespace ImageEditor
             else
                 AddFrameToList(bmp, 0);
 
-            toolStripTextBox1.Text = "1 in " + listBox1.Items.Count;
+            curcounter = 0;
+            ShowPage();
         }
 
         private void saveToolStripButton_Click(object sender, System.EventArgs e)
@@ -900,10 +903,10 @@ namespace ImageEditor
 
 
                 pictureBoxEx2.Image = null;
-                pictureBoxEx2.Image = Image.FromFile(newName);
+                pictureBoxEx2.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(newName)));
 
                 bmp = null;
-                bmp = new Bitmap(newName);
+                bmp = new Bitmap(new MemoryStream(File.ReadAllBytes(newName)));
 
 
             }
