@@ -312,8 +312,9 @@ namespace ImageEditor
                     bmp = dstImage;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
             
         }
@@ -330,8 +331,9 @@ namespace ImageEditor
                     pictureBoxEx2.Image = bmp;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
             
         }
@@ -355,8 +357,9 @@ namespace ImageEditor
                     bmp = gray;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
             
         }
@@ -373,8 +376,9 @@ namespace ImageEditor
                     pictureBoxEx2.Image = bmp;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
             
         }
@@ -398,8 +402,9 @@ namespace ImageEditor
                     bmp = gray;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
             
         }
@@ -413,14 +418,15 @@ namespace ImageEditor
                 {
                     // The arguments are sigma 4 and kernel size 11. The filter changes bmp in
                     // place, so the pixel format must be one the filter accepts, otherwise the
-                    // exception is swallowed below.
+                    // error is shown below.
                     GaussianSharpen s = new GaussianSharpen(4, 11);
                     s.ApplyInPlace(bmp);
                     pictureBoxEx2.Image = bmp;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
             
         }
@@ -440,8 +446,9 @@ namespace ImageEditor
                     bmp = img;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
             
         }
@@ -462,8 +469,9 @@ namespace ImageEditor
                     pictureBoxEx2.Image = bmp;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
             
         }
@@ -959,6 +967,7 @@ namespace ImageEditor
                         mylang = values[1];
                     }
                 }
+                filein.Close();
             }
 
             return mylang;
