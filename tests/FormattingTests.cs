@@ -132,7 +132,7 @@ public class FormattingTests : IDisposable
             Assert.Equal(installed.Families.Select(f => f.Name).Distinct(), families.Items.Cast<string>());
         families.Items.Clear();
         ChooseFont();
-        Ui.Raise(Ui.Field<ToolStripComboBox>(form, "fontFamilyComboBox"), "OnDropDownClosed");
+        Ui.Raise(families, "OnDropDownClosed");
         Assert.Equal(family, editor.Font.Name);
         Ui.Field<ToolStripComboBox>(form, "fontSizeComboBox").SelectedItem = "20";
         Ui.Raise(Ui.Field<ToolStripComboBox>(form, "fontSizeComboBox"), "OnDropDownClosed");

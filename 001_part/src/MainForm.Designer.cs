@@ -608,8 +608,9 @@ public sealed class MainForm : System.Windows.Forms.Form
         using (System.Drawing.Text.FontCollection fonts = new System.Drawing.Text.InstalledFontCollection())
         for (int i = 0; (i < fonts.Families.Length); i++)
         {
-            if (!this.fontFamilyComboBox.Items.Contains(fonts.Families[i].Name))
-                this.fontFamilyComboBox.Items.Add(fonts.Families[i].Name);
+            string name = fonts.Families[i].Name;
+            if (!this.fontFamilyComboBox.Items.Contains(name))
+                this.fontFamilyComboBox.Items.Add(name);
         }
     }
     private void BoldClick(object sender, System.EventArgs e)
