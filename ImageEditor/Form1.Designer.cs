@@ -33,19 +33,19 @@ namespace ImageEditor
             this.toolStripSeparator = new System.Windows.Forms.ToolStripSeparator();
             this.helpToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
-            this.toolStripLabel1 = new System.Windows.Forms.ToolStripLabel();
-            this.toolStripTextBox1 = new System.Windows.Forms.ToolStripTextBox();
-            this.toolStripButton1 = new System.Windows.Forms.ToolStripButton();
-            this.toolStripButton2 = new System.Windows.Forms.ToolStripButton();
+            this.pageToolStripLabel = new System.Windows.Forms.ToolStripLabel();
+            this.pageCounterToolStripTextBox = new System.Windows.Forms.ToolStripTextBox();
+            this.previousPageToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.nextPageToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
-            this.DelPicStripButton5 = new System.Windows.Forms.ToolStripButton();
+            this.deletePictureToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-            this.toolStripButton3 = new System.Windows.Forms.ToolStripButton();
-            this.toolStripButton4 = new System.Windows.Forms.ToolStripButton();
+            this.zoomInToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.zoomOutToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
-            this.toolStripButton5 = new System.Windows.Forms.ToolStripButton();
-            this.toolStripButton6 = new System.Windows.Forms.ToolStripButton();
-            this.pictureBoxEx2 = new Tpsc.Controls.PictureBoxEx();
+            this.rotateLeftToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.rotateRightToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.pictureBoxEx = new Tpsc.Controls.PictureBoxEx();
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.openFileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -57,7 +57,7 @@ namespace ImageEditor
             this.deletePictureToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.OptionsStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.languageToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.FiltersToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.medianfilterToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.deskewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -87,18 +87,18 @@ namespace ImageEditor
             this.toolStripSeparator,
             this.helpToolStripButton,
             this.toolStripSeparator2,
-            this.toolStripLabel1,
-            this.toolStripTextBox1,
-            this.toolStripButton1,
-            this.toolStripButton2,
+            this.pageToolStripLabel,
+            this.pageCounterToolStripTextBox,
+            this.previousPageToolStripButton,
+            this.nextPageToolStripButton,
             this.toolStripSeparator4,
-            this.DelPicStripButton5,
+            this.deletePictureToolStripButton,
             this.toolStripSeparator1,
-            this.toolStripButton3,
-            this.toolStripButton4,
+            this.zoomInToolStripButton,
+            this.zoomOutToolStripButton,
             this.toolStripSeparator3,
-            this.toolStripButton5,
-            this.toolStripButton6});
+            this.rotateLeftToolStripButton,
+            this.rotateRightToolStripButton});
             this.toolStrip1.Name = "toolStrip1";
             // 
             // newToolStripButton
@@ -148,27 +148,27 @@ namespace ImageEditor
             // 
             // toolStripLabel1
             // 
-            this.toolStripLabel1.Name = "toolStripLabel1";
-            resources.ApplyResources(this.toolStripLabel1, "toolStripLabel1");
+            this.pageToolStripLabel.Name = "toolStripLabel1";
+            resources.ApplyResources(this.pageToolStripLabel, "toolStripLabel1");
             // 
             // toolStripTextBox1
             // 
-            this.toolStripTextBox1.Name = "toolStripTextBox1";
-            resources.ApplyResources(this.toolStripTextBox1, "toolStripTextBox1");
+            this.pageCounterToolStripTextBox.Name = "toolStripTextBox1";
+            resources.ApplyResources(this.pageCounterToolStripTextBox, "toolStripTextBox1");
             // 
             // toolStripButton1
             // 
-            this.toolStripButton1.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            resources.ApplyResources(this.toolStripButton1, "toolStripButton1");
-            this.toolStripButton1.Name = "toolStripButton1";
-            this.toolStripButton1.Click += new System.EventHandler(this.toolStripButton1_Click);
+            this.previousPageToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            resources.ApplyResources(this.previousPageToolStripButton, "toolStripButton1");
+            this.previousPageToolStripButton.Name = "toolStripButton1";
+            this.previousPageToolStripButton.Click += new System.EventHandler(this.previousPageToolStripButton_Click);
             // 
             // toolStripButton2
             // 
-            this.toolStripButton2.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            resources.ApplyResources(this.toolStripButton2, "toolStripButton2");
-            this.toolStripButton2.Name = "toolStripButton2";
-            this.toolStripButton2.Click += new System.EventHandler(this.toolStripButton2_Click);
+            this.nextPageToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            resources.ApplyResources(this.nextPageToolStripButton, "toolStripButton2");
+            this.nextPageToolStripButton.Name = "toolStripButton2";
+            this.nextPageToolStripButton.Click += new System.EventHandler(this.nextPageToolStripButton_Click);
             // 
             // toolStripSeparator4
             // 
@@ -177,10 +177,10 @@ namespace ImageEditor
             // 
             // DelPicStripButton5
             // 
-            this.DelPicStripButton5.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            resources.ApplyResources(this.DelPicStripButton5, "DelPicStripButton5");
-            this.DelPicStripButton5.Name = "DelPicStripButton5";
-            this.DelPicStripButton5.Click += new System.EventHandler(this.DelPicStripButton5_Click);
+            this.deletePictureToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            resources.ApplyResources(this.deletePictureToolStripButton, "DelPicStripButton5");
+            this.deletePictureToolStripButton.Name = "DelPicStripButton5";
+            this.deletePictureToolStripButton.Click += new System.EventHandler(this.deletePictureToolStripButton_Click);
             // 
             // toolStripSeparator1
             // 
@@ -189,17 +189,17 @@ namespace ImageEditor
             // 
             // toolStripButton3
             // 
-            this.toolStripButton3.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            resources.ApplyResources(this.toolStripButton3, "toolStripButton3");
-            this.toolStripButton3.Name = "toolStripButton3";
-            this.toolStripButton3.Click += new System.EventHandler(this.toolStripButton3_Click);
+            this.zoomInToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            resources.ApplyResources(this.zoomInToolStripButton, "toolStripButton3");
+            this.zoomInToolStripButton.Name = "toolStripButton3";
+            this.zoomInToolStripButton.Click += new System.EventHandler(this.zoomInToolStripButton_Click);
             // 
             // toolStripButton4
             // 
-            this.toolStripButton4.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            resources.ApplyResources(this.toolStripButton4, "toolStripButton4");
-            this.toolStripButton4.Name = "toolStripButton4";
-            this.toolStripButton4.Click += new System.EventHandler(this.toolStripButton4_Click);
+            this.zoomOutToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            resources.ApplyResources(this.zoomOutToolStripButton, "toolStripButton4");
+            this.zoomOutToolStripButton.Name = "toolStripButton4";
+            this.zoomOutToolStripButton.Click += new System.EventHandler(this.zoomOutToolStripButton_Click);
             // 
             // toolStripSeparator3
             // 
@@ -208,25 +208,25 @@ namespace ImageEditor
             // 
             // toolStripButton5
             // 
-            this.toolStripButton5.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            resources.ApplyResources(this.toolStripButton5, "toolStripButton5");
-            this.toolStripButton5.Name = "toolStripButton5";
-            this.toolStripButton5.Click += new System.EventHandler(this.toolStripButton5_Click);
+            this.rotateLeftToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            resources.ApplyResources(this.rotateLeftToolStripButton, "toolStripButton5");
+            this.rotateLeftToolStripButton.Name = "toolStripButton5";
+            this.rotateLeftToolStripButton.Click += new System.EventHandler(this.rotateLeftToolStripButton_Click);
             // 
             // toolStripButton6
             // 
-            this.toolStripButton6.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            resources.ApplyResources(this.toolStripButton6, "toolStripButton6");
-            this.toolStripButton6.Name = "toolStripButton6";
-            this.toolStripButton6.Click += new System.EventHandler(this.toolStripButton6_Click);
+            this.rotateRightToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            resources.ApplyResources(this.rotateRightToolStripButton, "toolStripButton6");
+            this.rotateRightToolStripButton.Name = "toolStripButton6";
+            this.rotateRightToolStripButton.Click += new System.EventHandler(this.rotateRightToolStripButton_Click);
             // 
             // pictureBoxEx2
             // 
-            this.pictureBoxEx2.AllowDrop = true;
-            resources.ApplyResources(this.pictureBoxEx2, "pictureBoxEx2");
-            this.pictureBoxEx2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.pictureBoxEx2.Cursor = System.Windows.Forms.Cursors.Cross;
-            this.pictureBoxEx2.Name = "pictureBoxEx2";
+            this.pictureBoxEx.AllowDrop = true;
+            resources.ApplyResources(this.pictureBoxEx, "pictureBoxEx2");
+            this.pictureBoxEx.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.pictureBoxEx.Cursor = System.Windows.Forms.Cursors.Cross;
+            this.pictureBoxEx.Name = "pictureBoxEx2";
             // 
             // menuStrip1
             // 
@@ -286,7 +286,7 @@ namespace ImageEditor
             // 
             resources.ApplyResources(this.mergeStripMenuItem1, "mergeStripMenuItem1");
             this.mergeStripMenuItem1.Name = "mergeStripMenuItem1";
-            this.mergeStripMenuItem1.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+            this.mergeStripMenuItem1.Click += new System.EventHandler(this.mergeStripMenuItem1_Click);
             // 
             // deletePictureToolStripMenuItem
             // 
@@ -303,15 +303,15 @@ namespace ImageEditor
             // OptionsStripMenuItem2
             // 
             this.OptionsStripMenuItem2.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem1});
+            this.languageToolStripMenuItem});
             resources.ApplyResources(this.OptionsStripMenuItem2, "OptionsStripMenuItem2");
             this.OptionsStripMenuItem2.Name = "OptionsStripMenuItem2";
             // 
             // toolStripMenuItem1
             // 
-            resources.ApplyResources(this.toolStripMenuItem1, "toolStripMenuItem1");
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Click += new System.EventHandler(this.toolStripMenuItem1_Click_1);
+            resources.ApplyResources(this.languageToolStripMenuItem, "toolStripMenuItem1");
+            this.languageToolStripMenuItem.Name = "toolStripMenuItem1";
+            this.languageToolStripMenuItem.Click += new System.EventHandler(this.languageToolStripMenuItem_Click);
             // 
             // FiltersToolStripMenuItem
             // 
@@ -411,7 +411,7 @@ namespace ImageEditor
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.MediumTurquoise;
-            this.Controls.Add(this.pictureBoxEx2);
+            this.Controls.Add(this.pictureBoxEx);
             this.Controls.Add(this.toolStrip1);
             this.Controls.Add(this.menuStrip1);
             this.MainMenuStrip = this.menuStrip1;

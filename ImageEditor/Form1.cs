@@ -16,14 +16,14 @@ namespace ImageEditor
 {
 	public partial class Form1 : System.Windows.Forms.Form
 	{
-        private System.Windows.Forms.ListBox listBox1;
+        private System.Windows.Forms.ListBox pages;
         public string filelocation;
         public Bitmap bmp;
         private int curcounter = 0;
         public string lang;
         private string newName;
         private ToolStrip toolStrip1;
-        private PictureBoxEx pictureBoxEx2;
+        private PictureBoxEx pictureBoxEx;
         private MenuStrip menuStrip1;
         private ToolStripMenuItem fileToolStripMenuItem;
         private ToolStripMenuItem openFileToolStripMenuItem;
@@ -41,10 +41,10 @@ namespace ImageEditor
         private ToolStripMenuItem gaussianSharpenToolStripMenuItem;
         private ToolStripMenuItem grayscaleToolStripMenuItem;
         private ToolStripMenuItem yCbCrLinearToolStripMenuItem;
-        private ToolStripLabel toolStripLabel1;
-        private ToolStripTextBox toolStripTextBox1;
-        private ToolStripButton toolStripButton1;
-        private ToolStripButton toolStripButton2;
+        private ToolStripLabel pageToolStripLabel;
+        private ToolStripTextBox pageCounterToolStripTextBox;
+        private ToolStripButton previousPageToolStripButton;
+        private ToolStripButton nextPageToolStripButton;
         private ToolStripButton newToolStripButton;
         private ToolStripButton openToolStripButton;
         private ToolStripButton saveToolStripButton;
@@ -54,19 +54,19 @@ namespace ImageEditor
         private ToolStripMenuItem HelpStripMenuItem1;
         private ToolStripSeparator toolStripSeparator2;
         private ToolStripSeparator toolStripSeparator4;
-        private ToolStripButton toolStripButton3;
-        private ToolStripButton toolStripButton4;
+        private ToolStripButton zoomInToolStripButton;
+        private ToolStripButton zoomOutToolStripButton;
         private ToolStripMenuItem saveFromClipboardToolStripMenuItem;
         private ToolStripMenuItem OptionsStripMenuItem2;
         private ToolStripSeparator toolStripSeparator1;
-        private ToolStripButton DelPicStripButton5;
+        private ToolStripButton deletePictureToolStripButton;
         private Troschuetz.UICultureChanger uiCultureChanger1;
         private ToolStripMenuItem mergeStripMenuItem1;
         private ToolStripMenuItem printFileToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator3;
-        private ToolStripButton toolStripButton5;
-        private ToolStripButton toolStripButton6;
-        private ToolStripMenuItem toolStripMenuItem1;
+        private ToolStripButton rotateLeftToolStripButton;
+        private ToolStripButton rotateRightToolStripButton;
+        private ToolStripMenuItem languageToolStripMenuItem;
         private ToolStripMenuItem helpToolStripMenuItem;
         private ToolStripMenuItem aboutToolStripMenuItem;
         public int initialx = 0;
@@ -82,11 +82,11 @@ namespace ImageEditor
 			//
 			// Required for Windows Form Designer support
 			//
-            listBox1 = new ListBox();
-            // listBox1 is never added to the form's controls. It serves only as the in-memory
+            pages = new ListBox();
+            // pages is never added to the form's controls. It serves only as the in-memory
             // ordered list of page images that the navigation, delete and multi-page save code
             // index into.
-            listBox1.DrawMode = DrawMode.OwnerDrawVariable;
+            pages.DrawMode = DrawMode.OwnerDrawVariable;
 			InitializeComponent();
 
 		}
@@ -96,7 +96,7 @@ namespace ImageEditor
         }
 
 
-        private void pictureBoxEx2_MouseMove(object sender, MouseEventArgs e)
+        private void pictureBoxEx_MouseMove(object sender, MouseEventArgs e)
         {
            
         }
@@ -137,14 +137,14 @@ namespace ImageEditor
             }
         }
 
-        private void pictureBoxEx2_MouseDown(object sender, MouseEventArgs e)
+        private void pictureBoxEx_MouseDown(object sender, MouseEventArgs e)
         {
             // Cursor.Position is in screen coordinates, not picture-box coordinates.
             initialx = Cursor.Position.X;
             initialy = Cursor.Position.Y;
         }
 
-        private void pictureBoxEx2_MouseUp(object sender, MouseEventArgs e)
+        private void pictureBoxEx_MouseUp(object sender, MouseEventArgs e)
         {
             // Cursor.Position is in screen coordinates, like the start point.
             finalx = Cursor.Position.X;
@@ -189,10 +189,10 @@ namespace ImageEditor
                 bmp.Save(newName, ImageFormat.Jpeg);
 
 
-                pictureBoxEx2.Image = null;
+                pictureBoxEx.Image = null;
                 // The JPEG is read into memory, so the temp file is not kept locked and the next
                 // open or merge of the same name can rewrite it.
-                pictureBoxEx2.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(newName)));
+                pictureBoxEx.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(newName)));
 
                 bmp = null;
                 // From here on, bmp is the decoded JPEG rather than the TIFF. Later filters and
@@ -200,7 +200,7 @@ namespace ImageEditor
                 bmp = new Bitmap(new MemoryStream(File.ReadAllBytes(newName)));
             }
 
-            if (listBox1.Items.Count > 0) listBox1.Items.Clear();
+            if (pages.Items.Count > 0) pages.Items.Clear();
 
             // SelectActiveFrame changes which page the shared bmp exposes. Each page is therefore
             // drawn into its own bitmap, so the list entries stay independent of later frame
@@ -260,7 +260,7 @@ namespace ImageEditor
                     // handled below.
                     mf.ApplyInPlace(bmp);
 
-                    pictureBoxEx2.Image = bmp;
+                    pictureBoxEx.Image = bmp;
                 }
             }
             catch (Exception ex)
@@ -308,7 +308,7 @@ namespace ImageEditor
                     // so the deskewed page is no longer in colour.
                     Bitmap dstImage = filter.Apply(grayData);
 
-                    pictureBoxEx2.Image = dstImage;
+                    pictureBoxEx.Image = dstImage;
                     bmp = dstImage;
                 }
             }
@@ -328,7 +328,7 @@ namespace ImageEditor
                 {
                     Sharpen s = new Sharpen();
                     s.ApplyInPlace(bmp);
-                    pictureBoxEx2.Image = bmp;
+                    pictureBoxEx.Image = bmp;
                 }
             }
             catch (Exception ex)
@@ -352,7 +352,7 @@ namespace ImageEditor
 
                     AdaptiveSmoothing asf = new AdaptiveSmoothing();
                     asf.ApplyInPlace(gray);
-                    pictureBoxEx2.Image = gray;
+                    pictureBoxEx.Image = gray;
 
                     bmp = gray;
                 }
@@ -373,7 +373,7 @@ namespace ImageEditor
                 {
                     ConservativeSmoothing cs = new ConservativeSmoothing();
                     cs.ApplyInPlace(bmp);
-                    pictureBoxEx2.Image = bmp;
+                    pictureBoxEx.Image = bmp;
                 }
             }
             catch (Exception ex)
@@ -398,7 +398,7 @@ namespace ImageEditor
                     // A gamma of 0.5 is applied to the To8bpp result, which then replaces bmp.
                     GammaCorrection gc = new GammaCorrection(0.5);
                     gc.ApplyInPlace(gray);
-                    pictureBoxEx2.Image = gray;
+                    pictureBoxEx.Image = gray;
                     bmp = gray;
                 }
             }
@@ -421,7 +421,7 @@ namespace ImageEditor
                     // error is shown below.
                     GaussianSharpen s = new GaussianSharpen(4, 11);
                     s.ApplyInPlace(bmp);
-                    pictureBoxEx2.Image = bmp;
+                    pictureBoxEx.Image = bmp;
                 }
             }
             catch (Exception ex)
@@ -442,7 +442,7 @@ namespace ImageEditor
                     // image that becomes bmp.
                     Grayscale s = new Grayscale(0.2125, 0.7154, 0.0721);
                     Bitmap img = s.Apply(bmp);
-                    pictureBoxEx2.Image = img;
+                    pictureBoxEx.Image = img;
                     bmp = img;
                 }
             }
@@ -466,7 +466,7 @@ namespace ImageEditor
                     s.InCb = new DoubleRange(-0.276, 0.163);
                     s.InCr = new DoubleRange(-0.202, 0.500);
                     s.ApplyInPlace(bmp);
-                    pictureBoxEx2.Image = bmp;
+                    pictureBoxEx.Image = bmp;
                 }
             }
             catch (Exception ex)
@@ -478,12 +478,12 @@ namespace ImageEditor
 
         private void newToolStripButton_Click(object sender, System.EventArgs e)
         {
-            if (pictureBoxEx2.Image != null)
+            if (pictureBoxEx.Image != null)
             {
                 // The image is cleared in place to the picture box's background colour, which also
                 // erases bmp when the two are the same object.
-                Graphics g = System.Drawing.Graphics.FromImage(pictureBoxEx2.Image);
-                g.Clear(pictureBoxEx2.BackColor);
+                Graphics g = System.Drawing.Graphics.FromImage(pictureBoxEx.Image);
+                g.Clear(pictureBoxEx.BackColor);
             }
         }
 
@@ -518,14 +518,14 @@ namespace ImageEditor
                 bmp.Save(newName, ImageFormat.Jpeg);
 
 
-                pictureBoxEx2.Image = null;
-                pictureBoxEx2.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(newName)));
+                pictureBoxEx.Image = null;
+                pictureBoxEx.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(newName)));
 
                 bmp = null;
                 bmp = new Bitmap(new MemoryStream(File.ReadAllBytes(newName)));
             }
 
-            if (listBox1.Items.Count > 0) listBox1.Items.Clear();
+            if (pages.Items.Count > 0) pages.Items.Clear();
 
             if (bmp.GetFrameCount(FrameDimension.Page) > 1)
             {
@@ -604,11 +604,11 @@ namespace ImageEditor
             f.ShowDialog();
         }
 
-        private void toolStripButton1_Click(object sender, System.EventArgs e)
+        private void previousPageToolStripButton_Click(object sender, System.EventArgs e)
         {
             // curcounter is the zero-based index of the displayed page. It must stay in
             // 0..Count-1, and the guard stops it at the first page.
-            if (listBox1.Items.Count > 0 && curcounter > 0)
+            if (pages.Items.Count > 0 && curcounter > 0)
             {
                 if (--curcounter >= 0)
                 {
@@ -618,13 +618,13 @@ namespace ImageEditor
             
         }
 
-        private void toolStripButton2_Click(object sender, System.EventArgs e)
+        private void nextPageToolStripButton_Click(object sender, System.EventArgs e)
         {
 
             // The guard stops at the last page. With 3 pages, curcounter can reach at most 2.
-            if (listBox1.Items.Count > 0 && curcounter < listBox1.Items.Count -1)
+            if (pages.Items.Count > 0 && curcounter < pages.Items.Count -1)
             {
-                if (++curcounter <  listBox1.Items.Count)
+                if (++curcounter <  pages.Items.Count)
                 {
 
                     ShowPage();
@@ -632,7 +632,7 @@ namespace ImageEditor
             }
         }
 
-        private void toolStripButton3_Click(object sender, System.EventArgs e)
+        private void zoomInToolStripButton_Click(object sender, System.EventArgs e)
         {
             if (bmp != null)
             {
@@ -652,12 +652,12 @@ namespace ImageEditor
                 graph.DrawImage(bmp, new Rectangle(0, 0, aBitmap.Width, aBitmap.Height), 0, 0, bmp.Width, bmp.Height, GraphicsUnit.Pixel);
                 graph.Dispose();
 
-                pictureBoxEx2.Image = aBitmap;
+                pictureBoxEx.Image = aBitmap;
                 bmp = aBitmap;
             }
         }
 
-        private void toolStripButton4_Click(object sender, System.EventArgs e)
+        private void zoomOutToolStripButton_Click(object sender, System.EventArgs e)
         {
             if (bmp != null)
             {
@@ -675,7 +675,7 @@ namespace ImageEditor
                 graph.DrawImage(bmp, new Rectangle(0, 0, aBitmap.Width, aBitmap.Height), 0, 0,  bmp.Width, bmp.Height, GraphicsUnit.Pixel);
                 graph.Dispose();
 
-                pictureBoxEx2.Image = aBitmap;
+                pictureBoxEx.Image = aBitmap;
                 bmp = aBitmap;
             }
         }
@@ -708,17 +708,17 @@ namespace ImageEditor
 
         private void deletePictureToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            if (listBox1.Items.Count > 0)
+            if (pages.Items.Count > 0)
             {
 
                 string resultName = "";
                 // The page at curcounter is removed before the dialog opens. Cancelling the dialog
                 // still leaves the page removed from the in-memory list, with nothing written to
                 // disk.
-                listBox1.Items.RemoveAt(curcounter);
+                pages.Items.RemoveAt(curcounter);
                 // The page now at curcounter is shown, one back when the last page went.
-                if (curcounter > 0 && curcounter == listBox1.Items.Count) curcounter--;
-                if (listBox1.Items.Count > 0) ShowPage();
+                if (curcounter > 0 && curcounter == pages.Items.Count) curcounter--;
+                if (pages.Items.Count > 0) ShowPage();
 
                 SaveFileDialog aSaveFileDialog = new SaveFileDialog();
                 aSaveFileDialog.Title = "You must save the new MultiFrame File";
@@ -731,7 +731,7 @@ namespace ImageEditor
                 MultiFrame m = new MultiFrame();
                 // An empty name means the dialog was cancelled, and in that case no file is
                 // written.
-                if (resultName != "") m.ConvertToMultiPageTiff(listBox1, resultName);
+                if (resultName != "") m.ConvertToMultiPageTiff(pages, resultName);
             }
         }
 
@@ -748,12 +748,12 @@ namespace ImageEditor
                     // file behind it.
                     Bitmap bmp0 = (Bitmap)data.GetData(DataFormats.Bitmap, true);
                     
-                    pictureBoxEx2.Image = bmp0;
+                    pictureBoxEx.Image = bmp0;
 
                     bmp = bmp0;              
                     
                     
-                    if (listBox1.Items.Count > 0) listBox1.Items.Clear();
+                    if (pages.Items.Count > 0) pages.Items.Clear();
 
                     if (bmp.GetFrameCount(FrameDimension.Page) > 1)
                     {
@@ -771,7 +771,7 @@ namespace ImageEditor
                     else
                         AddFrameToList(bmp, 0);
 
-                    toolStripTextBox1.Text = "1 in " + listBox1.Items.Count;
+                    pageCounterToolStripTextBox.Text = "1 in " + pages.Items.Count;
                 }
 
                 
@@ -833,9 +833,9 @@ namespace ImageEditor
         private void AddFrameToList(Image i, int pos)
         {
             if (pos == -1)
-                listBox1.Items.Add(i);
+                pages.Items.Add(i);
             else
-                listBox1.Items.Insert(pos, i);
+                pages.Items.Insert(pos, i);
         }
 
         /// <summary>
@@ -843,23 +843,23 @@ namespace ImageEditor
         /// </summary>
         private void ShowPage()
         {
-            pictureBoxEx2.Image = (Image)listBox1.Items[curcounter];
-            bmp = (Bitmap)listBox1.Items[curcounter];
-            toolStripTextBox1.Text = (curcounter+1) + " in " + listBox1.Items.Count;
+            pictureBoxEx.Image = (Image)pages.Items[curcounter];
+            bmp = (Bitmap)pages.Items[curcounter];
+            pageCounterToolStripTextBox.Text = (curcounter+1) + " in " + pages.Items.Count;
         }
 
-        private void DelPicStripButton5_Click(object sender, System.EventArgs e)
+        private void deletePictureToolStripButton_Click(object sender, System.EventArgs e)
         {
-            if (listBox1.Items.Count > 0)
+            if (pages.Items.Count > 0)
             {
 
                 string resultName = "";
                 // The page at curcounter is removed before the dialog opens. Cancelling the dialog
                 // still leaves the page removed from the in-memory list.
-                listBox1.Items.RemoveAt(curcounter);
+                pages.Items.RemoveAt(curcounter);
                 // The page now at curcounter is shown, one back when the last page went.
-                if (curcounter > 0 && curcounter == listBox1.Items.Count) curcounter--;
-                if (listBox1.Items.Count > 0) ShowPage();
+                if (curcounter > 0 && curcounter == pages.Items.Count) curcounter--;
+                if (pages.Items.Count > 0) ShowPage();
 
                 SaveFileDialog aSaveFileDialog = new SaveFileDialog();
                 aSaveFileDialog.Title = "You must save the new MultiFrame File";
@@ -870,11 +870,11 @@ namespace ImageEditor
                     resultName = aSaveFileDialog.FileName;
 
                 MultiFrame m = new MultiFrame();
-                if (resultName != "") m.ConvertToMultiPageTiff(listBox1, resultName);
+                if (resultName != "") m.ConvertToMultiPageTiff(pages, resultName);
             }
         }
 
-        private void toolStripMenuItem1_Click(object sender, System.EventArgs e)
+        private void mergeStripMenuItem1_Click(object sender, System.EventArgs e)
         {
             OpenFileDialog dlg = new OpenFileDialog();
             dlg.Title = "Open Image File";
@@ -910,8 +910,8 @@ namespace ImageEditor
                 bmp.Save(newName, ImageFormat.Jpeg);
 
 
-                pictureBoxEx2.Image = null;
-                pictureBoxEx2.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(newName)));
+                pictureBoxEx.Image = null;
+                pictureBoxEx.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(newName)));
 
                 bmp = null;
                 bmp = new Bitmap(new MemoryStream(File.ReadAllBytes(newName)));
@@ -937,7 +937,7 @@ namespace ImageEditor
             else
                 AddFrameToList(bmp, -1);
 
-            toolStripTextBox1.Text = "1 in " + listBox1.Items.Count;
+            pageCounterToolStripTextBox.Text = "1 in " + pages.Items.Count;
         }
 
         private void toolStripComboBox1_Click(object sender, EventArgs e)
@@ -1021,14 +1021,14 @@ namespace ImageEditor
             }
         }
 
-        private void toolStripButton5_Click(object sender, EventArgs e)
+        private void rotateLeftToolStripButton_Click(object sender, EventArgs e)
         {
             if (bmp != null)
             {
-                pictureBoxEx2.Image = bmp;
+                pictureBoxEx.Image = bmp;
                 // Assigning bmp first means RotateFlip turns the working bitmap itself, so later
                 // filters and saves see the rotation. Width and height swap.
-                pictureBoxEx2.Image.RotateFlip(RotateFlipType.Rotate270FlipNone);
+                pictureBoxEx.Image.RotateFlip(RotateFlipType.Rotate270FlipNone);
 
 
                 // The picture box is not told that its image changed in place, so it is redrawn
@@ -1040,13 +1040,13 @@ namespace ImageEditor
             }
         }
 
-        private void toolStripButton6_Click(object sender, EventArgs e)
+        private void rotateRightToolStripButton_Click(object sender, EventArgs e)
         {
             if (bmp != null)
             {
-                pictureBoxEx2.Image = bmp;
+                pictureBoxEx.Image = bmp;
                 // A clockwise quarter turn applied to bmp itself. Width and height swap.
-                pictureBoxEx2.Image.RotateFlip(RotateFlipType.Rotate90FlipNone);
+                pictureBoxEx.Image.RotateFlip(RotateFlipType.Rotate90FlipNone);
 
 
                 // The picture box is not told that its image changed in place, so it is redrawn
@@ -1055,7 +1055,7 @@ namespace ImageEditor
             }
         }
 
-        private void toolStripMenuItem1_Click_1(object sender, EventArgs e)
+        private void languageToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // ShowDialog waits for the choice, so the settings read below hold the new value.
             ChooseUILang c = new ChooseUILang();

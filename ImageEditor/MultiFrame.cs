@@ -12,7 +12,7 @@ namespace ImageEditor
     /// </summary>
     public class MultiFrame : System.Windows.Forms.Form
     {
-        // Like Form1's listBox1, pages is never shown: it holds the page images in order, and
+        // Like Form1's pages, this list is never shown: it holds the page images in order, and
         // fileList shows their file names.
         private ListBox pages = new ListBox();
         private ListBox fileList = new ListBox();

@@ -14,7 +14,7 @@ public class FilterTests
         {
             form.bmp = picture;
             Ui.Click(form, menuItem);
-            Assert.Same(form.bmp, Ui.Field<PictureBox>(form, "pictureBoxEx2").Image);
+            Assert.Same(form.bmp, Ui.Field<PictureBox>(form, "pictureBoxEx").Image);
             return form.bmp;
         }
     }

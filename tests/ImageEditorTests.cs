@@ -51,12 +51,12 @@ public class ImageEditorTests : IDisposable
 
     private string Counter
     {
-        get { return Ui.Field<ToolStripTextBox>(form, "toolStripTextBox1").Text; }
+        get { return Ui.Field<ToolStripTextBox>(form, "pageCounterToolStripTextBox").Text; }
     }
 
     private Color Shown
     {
-        get { return ((Bitmap)Ui.Field<PictureBox>(form, "pictureBoxEx2").Image).GetPixel(1, 1); }
+        get { return ((Bitmap)Ui.Field<PictureBox>(form, "pictureBoxEx").Image).GetPixel(1, 1); }
     }
 
     [Fact]
@@ -65,17 +65,17 @@ public class ImageEditorTests : IDisposable
         Open(Tiff(Color.Red, Color.Lime, Color.Blue), "openToolStripButton");
         Assert.Equal("1 in 3", Counter);
         Assert.Equal(Color.Red.ToArgb(), Shown.ToArgb());
-        Ui.Click(form, "toolStripButton2");
-        Ui.Click(form, "toolStripButton2");
+        Ui.Click(form, "nextPageToolStripButton");
+        Ui.Click(form, "nextPageToolStripButton");
         Assert.Equal("3 in 3", Counter);
         Assert.Equal(Color.Blue.ToArgb(), Shown.ToArgb());
-        Ui.Click(form, "toolStripButton1");
+        Ui.Click(form, "previousPageToolStripButton");
         Assert.Equal("2 in 3", Counter);
 
         // Opening another file shows its first page and counts from it.
         Open(Tiff(Color.Black, Color.White, Color.Lime));
         Assert.Equal(Color.Black.ToArgb(), Shown.ToArgb());
-        Ui.Click(form, "toolStripButton2");
+        Ui.Click(form, "nextPageToolStripButton");
         Assert.Equal("2 in 3", Counter);
 
         Open(Tiff(Color.White));
@@ -107,7 +107,7 @@ public class ImageEditorTests : IDisposable
 
         // Save and the filters work on the page shown.
         Open(Tiff(Color.Red, Color.Lime, Color.Blue));
-        Ui.Click(form, "toolStripButton2");
+        Ui.Click(form, "nextPageToolStripButton");
         path = Path.Combine(folder, "page 2.tif");
         Ui.AnswerFile(path);
         Ui.Click(form, "saveFileToolStripMenuItem");
@@ -122,8 +122,8 @@ public class ImageEditorTests : IDisposable
         Open(Tiff(Color.Red, Color.Lime));
         Open(Tiff(Color.Blue), "mergeStripMenuItem1");
         Assert.Equal("1 in 3", Counter);
-        Ui.Click(form, "toolStripButton2");
-        Ui.Click(form, "toolStripButton2");
+        Ui.Click(form, "nextPageToolStripButton");
+        Ui.Click(form, "nextPageToolStripButton");
         Assert.True(Shown.B > 240 && Shown.R < 16, "the merged page, through its JPEG copy, is last");
     }
 
@@ -141,8 +141,8 @@ public class ImageEditorTests : IDisposable
 
         // At the last page, the page before is shown.
         Open(Tiff(Color.Red, Color.Lime, Color.Blue));
-        Ui.Click(form, "toolStripButton2");
-        Ui.Click(form, "toolStripButton2");
+        Ui.Click(form, "nextPageToolStripButton");
+        Ui.Click(form, "nextPageToolStripButton");
         path = Path.Combine(folder, "deleted last.tif");
         Ui.AnswerFile(path);
         Ui.Click(form, "deletePictureToolStripMenuItem");
@@ -152,7 +152,7 @@ public class ImageEditorTests : IDisposable
 
         path = Path.Combine(folder, "deleted again.tif");
         Ui.AnswerFile(path);
-        Ui.Click(form, "DelPicStripButton5");
+        Ui.Click(form, "deletePictureToolStripButton");
         Assert.Equal(1, Pages(path));
         Assert.Equal("1 in 1", Counter);
         Assert.Equal(Color.Red.ToArgb(), form.bmp.GetPixel(1, 1).ToArgb());
@@ -182,17 +182,17 @@ public class ImageEditorTests : IDisposable
     public void NewZoomAndRotateChangeTheImage()
     {
         form.bmp = new Bitmap(100, 50, PixelFormat.Format24bppRgb);
-        Ui.Click(form, "toolStripButton3");
+        Ui.Click(form, "zoomInToolStripButton");
         Assert.Equal(new Size(110, 55), form.bmp.Size);
-        Ui.Click(form, "toolStripButton4");
+        Ui.Click(form, "zoomOutToolStripButton");
         Assert.Equal(new Size(99, 49), form.bmp.Size);
 
         form.bmp = new Bitmap(4, 2);
         form.bmp.SetPixel(3, 0, Color.Red);
-        Ui.Click(form, "toolStripButton5");
+        Ui.Click(form, "rotateLeftToolStripButton");
         Assert.Equal(Color.Red.ToArgb(), form.bmp.GetPixel(0, 0).ToArgb());
-        Ui.Click(form, "toolStripButton6");
-        Ui.Click(form, "toolStripButton6");
+        Ui.Click(form, "rotateRightToolStripButton");
+        Ui.Click(form, "rotateRightToolStripButton");
         Assert.Equal(new Size(2, 4), form.bmp.Size);
         Assert.Equal(Color.Red.ToArgb(), form.bmp.GetPixel(1, 3).ToArgb());
 
@@ -239,7 +239,7 @@ public class ImageEditorTests : IDisposable
                 choose.Controls.OfType<RadioButton>().Single(r => r.Text == "romanian").Checked = true;
                 Ui.Buttons(choose).Single().PerformClick();
             });
-            Ui.Click(form, "toolStripMenuItem1");
+            Ui.Click(form, "languageToolStripMenuItem");
             Assert.Equal("User Lang=romanian", File.ReadAllLines(settings).Single());
             Assert.Equal("&Fișier", Ui.Field<ToolStripMenuItem>(form, "fileToolStripMenuItem").Text);
         }

@@ -13,7 +13,7 @@ public class StartTests
         using (MainForm text = new MainForm())
         {
             Assert.Equal("&File", Ui.Field<ToolStripMenuItem>(image, "fileToolStripMenuItem").Text);
-            Assert.Equal(DockStyle.Fill, Ui.Field<Control>(image, "pictureBoxEx2").Dock);
+            Assert.Equal(DockStyle.Fill, Ui.Field<Control>(image, "pictureBoxEx").Dock);
             ToolStripComboBox sizes = Ui.Field<ToolStripComboBox>(text, "fontSizeComboBox");
             Assert.Equal(29, sizes.Items.Count);
             Assert.All(sizes.Items.Cast<string>(), item => int.Parse(item));
