@@ -36,7 +36,7 @@ public class ConfirmDialog : System.Windows.Forms.Form
         this.Controls.AddRange(new Control[] { this.messageLabel, this.questionLabel, yesButton, noButton });
     }
 
-    public void ia(string message, string question)
+    public void SetMessage(string message, string question)
     {
         this.messageLabel.Text = message;
         this.questionLabel.Text = question;

@@ -1172,7 +1172,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                 else
                 {
                     ConfirmDialog dialog = new ConfirmDialog("ERROR NOTIFICATION", string.Empty, ConfirmDialog.ButtonSet.two_buttons);
-                    dialog.ia(
+                    dialog.SetMessage(
                         "You did not enter the text in the editor", "Do you want to close the editor?");
 
                     if (dialog.ShowDialog() == DialogResult.Yes) this.Dispose();
@@ -1193,7 +1193,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                 else
                 {
                     ConfirmDialog dialog = new ConfirmDialog("ERROR NOTIFICATION", string.Empty, ConfirmDialog.ButtonSet.two_buttons);
-                    dialog.ia(
+                    dialog.SetMessage(
                         "You did not enter the text in the editor", "Do you want to close the editor?");
 
                     if (dialog.ShowDialog() == DialogResult.Yes) this.Dispose();
@@ -1216,7 +1216,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                 else
                 {
                     ConfirmDialog dialog = new ConfirmDialog("ERROR NOTIFICATION", string.Empty, ConfirmDialog.ButtonSet.two_buttons);
-                    dialog.ia(
+                    dialog.SetMessage(
                             "You did not enter the text in the editor", "Do you want to close the editor?");
 
                     if (dialog.ShowDialog() == DialogResult.Yes) this.Dispose();
@@ -1239,7 +1239,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                 else
                 {
                     ConfirmDialog dialog = new ConfirmDialog("ERROR NOTIFICATION", string.Empty, ConfirmDialog.ButtonSet.two_buttons);
-                    dialog.ia(
+                    dialog.SetMessage(
                             "You did not enter the text in the editor", "Do you want to close the editor?");
 
                     if (dialog.ShowDialog() == DialogResult.Yes) this.Dispose();
@@ -1261,7 +1261,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                 else
                 {
                     ConfirmDialog dialog = new ConfirmDialog("ERROR NOTIFICATION", string.Empty, ConfirmDialog.ButtonSet.two_buttons);
-                    dialog.ia(
+                    dialog.SetMessage(
                         "You did not enter the text in the editor", "Do you want to close the editor?");
 
                     if (dialog.ShowDialog() == DialogResult.Yes) this.Dispose();
@@ -1284,7 +1284,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                 else
                 {
                     ConfirmDialog dialog = new ConfirmDialog("ERROR NOTIFICATION", string.Empty, ConfirmDialog.ButtonSet.two_buttons);
-                    dialog.ia(
+                    dialog.SetMessage(
                             "You did not enter the text in the editor", "Do you want to close the editor?");
 
                     if (dialog.ShowDialog() == DialogResult.Yes) this.Dispose();
@@ -1307,7 +1307,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                 else
                 {
                     ConfirmDialog dialog = new ConfirmDialog("ERROR NOTIFICATION", string.Empty, ConfirmDialog.ButtonSet.two_buttons);
-                    dialog.ia(
+                    dialog.SetMessage(
                         "You did not enter the text in the editor", "Do you want to close the editor?");
 
                     if (dialog.ShowDialog() == DialogResult.Yes) this.Dispose();
