@@ -829,7 +829,7 @@ public sealed class MainForm : System.Windows.Forms.Form
 
         if (dialog.FileName == string.Empty) return;
 
-        string fileName = dialog.FileName.ToString();
+        string fileName = dialog.FileName;
 
         if (this.unicodeRadioButton.Checked)
         {
@@ -842,8 +842,6 @@ public sealed class MainForm : System.Windows.Forms.Form
             System.Windows.Forms.IDataObject clipboardData = Clipboard.GetDataObject();
 
             Boolean hasBitmap = clipboardData.GetDataPresent(DataFormats.Bitmap);
-
-            System.Drawing.Imaging.BitmapData metafileData = (System.Drawing.Imaging.BitmapData)clipboardData.GetData(DataFormats.MetafilePict);
 
             if (hasBitmap)
                 editorTextBox.Paste(DataFormats.GetFormat(DataFormats.Bitmap));
@@ -1075,12 +1073,12 @@ public sealed class MainForm : System.Windows.Forms.Form
             if (this.fontFamilyComboBox.SelectedItem.ToString().Equals("ARDCLASSIC"))
             {
                 editorTextBox.Font = new System.Drawing.Font(this.fontFamilyComboBox.SelectedItem.ToString(),
-                       (float)int.Parse(this.fontSizeComboBox.SelectedItem.ToString()),
+                       int.Parse(this.fontSizeComboBox.SelectedItem.ToString()),
                        System.Drawing.FontStyle.Bold);
             }
             else
                 editorTextBox.Font = new System.Drawing.Font(this.fontFamilyComboBox.SelectedItem.ToString(),
-                        (float)int.Parse(this.fontSizeComboBox.SelectedItem.ToString()),
+                        int.Parse(this.fontSizeComboBox.SelectedItem.ToString()),
                         System.Drawing.FontStyle.Regular);
         }
     }
@@ -1089,7 +1087,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         if (fontSizeComboBox.SelectedItem != null && fontFamilyComboBox.SelectedItem != null)
         {
             editorTextBox.Font = new System.Drawing.Font(this.fontFamilyComboBox.SelectedItem.ToString(),
-                     (float)int.Parse(this.fontSizeComboBox.SelectedItem.ToString()),
+                     int.Parse(this.fontSizeComboBox.SelectedItem.ToString()),
                      System.Drawing.FontStyle.Regular);
         }
     }
@@ -1106,7 +1104,7 @@ public sealed class MainForm : System.Windows.Forms.Form
 
         if (dialog.FileName == string.Empty) return;
 
-        string fileName = dialog.FileName.ToString();
+        string fileName = dialog.FileName;
         TextExporter exporter = new TextExporter();
         exporter.ToPrinter(fileName);
     }
@@ -1143,7 +1141,7 @@ public sealed class MainForm : System.Windows.Forms.Form
 
         if (dialog.FileName == string.Empty) return;
 
-        string fileName = dialog.FileName.ToString();
+        string fileName = dialog.FileName;
         TextExporter exporter = new TextExporter();
         exporter.ToPrinter(fileName);
     }
@@ -1208,7 +1206,6 @@ public sealed class MainForm : System.Windows.Forms.Form
                     if (fileName != string.Empty)
                     {
                         this.findTextBox.Clear();
-                        TextExporter exporter = new TextExporter();
                         editorTextBox.SaveFile(fileName, System.Windows.Forms.RichTextBoxStreamType.RichText);
                         this.documentSaved = true;
                     }

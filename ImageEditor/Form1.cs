@@ -636,11 +636,10 @@ namespace ImageEditor
         {
             if (bmp != null)
             {
-                Bitmap originalBitmap = (Bitmap)bmp.Clone();
                 // The zoom in resamples bmp to 110% and replaces it, truncating the result. For
                 // example, 1000x800 becomes 1100x880. Repeated zooms compound, and the detail is
                 // regenerated each time.
-                Bitmap aBitmap = new Bitmap((int)(1.1f * originalBitmap.Width), (int)(1.1f * originalBitmap.Height));
+                Bitmap aBitmap = new Bitmap((int)(1.1f * bmp.Width), (int)(1.1f * bmp.Height));
                 
                 Graphics graph = Graphics.FromImage(aBitmap);
 
