@@ -189,14 +189,11 @@ namespace ImageEditor
                 bmp.Save(newName, ImageFormat.Jpeg);
 
 
-                pictureBoxEx.Image = null;
+                bmp = null;
+                // From here on, bmp is the decoded JPEG rather than the TIFF, and ShowPage below
+                // puts it in the picture box. Later filters and saves work on this re-encoded copy.
                 // The JPEG is read into memory, so the temp file is not kept locked and the next
                 // open or merge of the same name can rewrite it.
-                pictureBoxEx.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(newName)));
-
-                bmp = null;
-                // From here on, bmp is the decoded JPEG rather than the TIFF. Later filters and
-                // saves work on this re-encoded copy.
                 bmp = new Bitmap(new MemoryStream(File.ReadAllBytes(newName)));
             }
 
@@ -517,9 +514,6 @@ namespace ImageEditor
 
                 bmp.Save(newName, ImageFormat.Jpeg);
 
-
-                pictureBoxEx.Image = null;
-                pictureBoxEx.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(newName)));
 
                 bmp = null;
                 bmp = new Bitmap(new MemoryStream(File.ReadAllBytes(newName)));
